@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Supersonic;
 using Random = UnityEngine.Random;
 
 public class GE_Advertising : MonoBehaviour {

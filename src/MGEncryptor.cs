@@ -96,7 +96,7 @@ public class MGEncryptor
 			ICryptoTransform decryptor = des.CreateDecryptor(byteKey, byteIV);
 			CryptoStream cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Read);
 			byte[] plainBytes = new byte[encryptedBody.Length];
-			int bytesRead = cs.Read(plainBytes, 0, plainBytes.Length);
+			int bytesRead = cs.ReadAtLeast(plainBytes, plainBytes.Length, false);
 			Encoding utf8 = System.Text.Encoding.UTF8;
 
 			decrypted = utf8.GetString(plainBytes, 0, bytesRead);

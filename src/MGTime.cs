@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MGTime
+{
+	public static float deltaTime { get { return Time.deltaTime; } }
+}
