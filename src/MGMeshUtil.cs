@@ -7,7 +7,10 @@ public class MGMeshUtil
 		obj.color = colour;
 		if(recursive)
 			foreach(Transform child in obj.transform)
-				if(child.GetComponent<MGBaseObject>() != null)
-					setMeshColor(child.GetComponent<MGBaseObject>(), colour, true);
+			{
+				MGBaseObject childObj = child.GetComponent<MGBaseObject>();
+				if(childObj != null)
+					setMeshColor(childObj, colour, true);
+			}
 	}
 }

@@ -22,13 +22,10 @@ public class UI_Screen_Thumbdrift_Base : MGUIScreen
 	{
 		if(_useBG)
 		{
-			bool animated = animatedUIEnabledOnNewObjects;
-			animatedUIEnabledOnNewObjects = false;
-			_bg = createSprite("gMenuBG");
+			_bg = createSpriteInPlace("gMenuBG");
 			_bg.s = (topBorder-bottomBorder)/_bg.baseW;
 			_bg.z = 100;
 			MGMeshUtil.setMeshColor(_bg,Color.black,false);
-			animatedUIEnabledOnNewObjects = animated;
 		}
 	}
 
@@ -44,13 +41,20 @@ public class UI_Screen_Thumbdrift_Base : MGUIScreen
 
 	protected MGBaseObject addHorizontalSlamItem(string sprite, Vector3 pos, int dir)
 	{
+		MGBaseObject item = createSpriteInPlace(sprite);
+		item.transform.localPosition = pos;
+		animateIn(item,dir,_hSlamIntroStack*0.1f);
+		_hSlamIntroStack++;
+		return item;
+	}
+
+	// Made without the pop-in intro, whatever animatedUIEnabledOnNewObjects says.
+	MGBaseObject createSpriteInPlace(string sprite)
+	{
 		bool animated = animatedUIEnabledOnNewObjects;
 		animatedUIEnabledOnNewObjects = false;
 		MGBaseObject item = createSprite(sprite);
 		animatedUIEnabledOnNewObjects = animated;
-		item.transform.localPosition = pos;
-		animateIn(item,dir,_hSlamIntroStack*0.1f);
-		_hSlamIntroStack++;
 		return item;
 	}
 
