@@ -180,15 +180,15 @@ public class GE_Advertising : MonoBehaviour {
 	public void RDidInitFail (SupersonicError obj) {Debug.LogWarning("Ads: RewardVideo Init Failure"); }
 	public void RDidClose () {
 		Debug.LogWarning("Reward Ad CLOSED");
-		OnRewardAdFinished();
+		if (OnRewardAdFinished != null) OnRewardAdFinished();
 	}
 	public void RDidOpen () {
 		Debug.LogWarning("Reward Ad OPENED");
-		OnRewardAdOpened();
+		if (OnRewardAdOpened != null) OnRewardAdOpened();
 	}
 	public void RDidReward (SupersonicPlacement obj) {
 		Debug.LogWarning("Reward Ad REWARDED");
-		OnRewardAdRewarded();
+		if (OnRewardAdRewarded != null) OnRewardAdRewarded();
 	}
 	private void RAvailabilityChanged (bool isAvailable) {Debug.LogWarning("RAvailabilityChanged: " + isAvailable);}
 

@@ -210,8 +210,8 @@ public class GE_Analytics
         transactionID++;
         if (status == "succeeded") {
             LogEvent("iAP", "Purchase - " + sku, status);
-            LogTransaction(transactionID.ToString(), "Thumbdrift", 1.99d, 0, 0);
-            LogItem(transactionID.ToString(), iAP_name, sku, iAP_type, 1.99d, 1);
+            LogTransaction(transactionID.ToString(), "Thumbdrift", price, 0, 0);
+            LogItem(transactionID.ToString(), iAP_name, sku, iAP_type, price, 1);
             PlayerPrefs.SetInt("transactionID", transactionID);
         } else {
             LogEvent("iAP", "Purchase - " + sku, status);						

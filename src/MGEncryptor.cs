@@ -122,7 +122,7 @@ public class MGEncryptor
 
 		Encoding utf8 = System.Text.Encoding.UTF8;
 		byte[] byteKey = utf8.GetBytes(key);
-		if(key.Length > keyLength)
+		if(byteKey.Length > keyLength)
 		{
 			int pos = Convert.ToInt16(byteIV[0]) % (key.Length - keyLength + 1);
 			byteKey = byteKey.Skip(pos).Take(keyLength).ToArray();

@@ -28,6 +28,9 @@ public class AdsTests : GameRun
 	public void RewardVideoOpensRewardsAndFinishes()
 	{
 		start();
+		GE_Advertising.Instance.ShowRewardVideo();
+		Assert.True(Player.Run("wait 0.1"));
+		Assert.Contains("Reward Ad CLOSED", log.ToString());
 		string raised = "";
 		GE_Advertising.Instance.OnRewardAdOpened += () => raised += "opened ";
 		GE_Advertising.Instance.OnRewardAdRewarded += () => raised += "rewarded ";
