@@ -41,7 +41,7 @@ public class GE_Analytics
 	private static void LogEvent(string eventCategory, string eventAction, string label, int value)
 	{
 		if(_analytics!= null) {
-			_analytics.LogEvent(eventCategory, eventAction, label, (long)value);
+			_analytics.LogEvent(eventCategory, eventAction, label, value);
 		}
 	}
 
@@ -140,8 +140,8 @@ public class GE_Analytics
     public static void MainStart(int loadedSeconds) {
         LogEvent("Menu", "MainStart", "TimeTaken", loadedSeconds);
     }
-    public static void MenuNav(string screeName) {
-        LogEvent("Menu", "Navigate", screeName, 1);
+    public static void MenuNav(string screenName) {
+        LogEvent("Menu", "Navigate", screenName, 1);
     }
     public static void Linkout(string linkID) {
         LogEvent("Menu", "Linkout", linkID, 1);
