@@ -29,8 +29,7 @@ public class MGEncryptor
             ICryptoTransform encryptor = des.CreateEncryptor(byteKey, byteIV);
             CryptoStream cs = new CryptoStream(ms, encryptor, CryptoStreamMode.Write);
 
-            Encoding utf8 = System.Text.Encoding.UTF8;
-            byte[] plainBytes = utf8.GetBytes(plainText);
+            byte[] plainBytes = Encoding.UTF8.GetBytes(plainText);
 
             //write data block
             cs.Write(plainBytes, 0, plainBytes.Length);
@@ -97,9 +96,8 @@ public class MGEncryptor
 			CryptoStream cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Read);
 			byte[] plainBytes = new byte[encryptedBody.Length];
 			int bytesRead = cs.ReadAtLeast(plainBytes, plainBytes.Length, false);
-			Encoding utf8 = System.Text.Encoding.UTF8;
 
-			decrypted = utf8.GetString(plainBytes, 0, bytesRead);
+			decrypted = Encoding.UTF8.GetString(plainBytes, 0, bytesRead);
 			cs.Close();
 			ms.Close();
 
@@ -120,11 +118,10 @@ public class MGEncryptor
 			key = defaultKey;
 		}
 
-		Encoding utf8 = System.Text.Encoding.UTF8;
-		byte[] byteKey = utf8.GetBytes(key);
+		byte[] byteKey = Encoding.UTF8.GetBytes(key);
 		if(byteKey.Length > keyLength)
 		{
-			int pos = Convert.ToInt16(byteIV[0]) % (key.Length - keyLength + 1);
+			int pos = byteIV[0] % (key.Length - keyLength + 1);
 			byteKey = byteKey.Skip(pos).Take(keyLength).ToArray();
 		}
 		return byteKey;
@@ -134,10 +131,10 @@ public class MGEncryptor
 	private static byte[] swapBytes (byte[] encrypted, byte[] byteIV)
 	{
 		int len = encrypted.Length;
-		int i = Convert.ToInt16(byteIV[1]) % keyLength;
+		int i = byteIV[1] % keyLength;
 		while(i < len)
 		{
-			encrypted[i] = (byte) (256 - Convert.ToInt16(encrypted[i]));
+			encrypted[i] = (byte) (256 - encrypted[i]);
 			i += keyLength;
 		}
 		return encrypted;
