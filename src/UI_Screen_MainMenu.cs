@@ -75,9 +75,8 @@ public class UI_Screen_MainMenu : UI_Screen_Thumbdrift_Base
 
 		MGTools.recursiveLayerChange(car.transform,"carUI");
 		
-		GE_InvisCollider AntennaCollider1 = car.gameObject.GetComponent<GE_InvisCollider>();
 		// The collider is removed from the menu copy because it is only on display here.
-		GameObject.Destroy(AntennaCollider1);
+		GameObject.Destroy(car.gameObject.GetComponent<GE_InvisCollider>());
 		
 		car.isInUI = true;
 
@@ -106,15 +105,14 @@ public class UI_Screen_MainMenu : UI_Screen_Thumbdrift_Base
 		{
 			// In landscape the offset is scaled by height/width; for example 1080/1920 = 0.5625
 			// gives -1130 * 0.5625 ≈ -636.
-			float wRatio = ((float)Screen.height/(float)Screen.width);
+			float wRatio = (float)Screen.height/Screen.width;
 			zOffset = zOffset * wRatio;
 		}
 		
 		_carCam = createObj(GE_Assets.instance.carCam);
 		_carCam.y = topBorder-100;
 	
-		Camera _carCamCam = _carCam.GetComponent<Camera>();
-		_carCamCam.fieldOfView = 70;
+		_carCam.GetComponent<Camera>().fieldOfView = 70;
 
 		// Phones use 0.75 in either orientation; tablets use 1.25 in landscape and 1 in portrait.
 		float uiScale = 1;
