@@ -97,8 +97,7 @@ public class UI_Screen_Notification : UI_Screen_Thumbdrift_Base
 	{
 		_hSlamIntroStack = 0;
 		destructObjects();
-		MGBaseObject hSlam = null;
-		hSlam = addHorizontalSlamItem("g256Square",new Vector3(0,0,15),-1);
+		MGBaseObject hSlam = addHorizontalSlamItem("g256Square",new Vector3(0,0,15),-1);
 		MGMeshUtil.setMeshColor(hSlam,GE_Assets.instance.color_UI_darkGrey,false);
 		hSlam.sx = rightBorder*2/hSlam.baseW*1.1f;
 		hSlam.sy = 1;
@@ -122,9 +121,9 @@ public class UI_Screen_Notification : UI_Screen_Thumbdrift_Base
 		eBody.y = eLevel.y - eLevel.h2-eBody.h2 - 8;
 		eBody.lx = eLevel.lx;
 
-		eLevelShadow = eBody.gameObject.AddComponent<UnityEngine.UI.Shadow>();
-		eLevelShadow.effectColor = new Color(0,0,0,0.5f);
-		eLevelShadow.effectDistance = new Vector2(2.5f,-4);
+		UnityEngine.UI.Shadow eBodyShadow = eBody.gameObject.AddComponent<UnityEngine.UI.Shadow>();
+		eBodyShadow.effectColor = new Color(0,0,0,0.5f);
+		eBodyShadow.effectDistance = new Vector2(2.5f,-4);
 
 		MGBaseObject carMount = addHorizontalSlamItem("g256Square", new Vector3(0,0,25),-1);
 		MGMeshUtil.setMeshColor(carMount,new Color(0,0,0,0),false);
